@@ -1,0 +1,1 @@
+public enum CarDirection { Normal, Right, Left, Static }

@@ -1,0 +1,1 @@
+public enum CarPosition { Left, Center, Right }

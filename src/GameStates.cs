@@ -1,0 +1,1 @@
+public enum GameStates { RUNNING, PAUSED, OVER, LOADING }

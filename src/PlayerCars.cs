@@ -1,0 +1,1 @@
+public enum PlayerCars { FERRARIENZO, MURCILAGO, ROADSTREAM }
