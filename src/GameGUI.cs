@@ -497,6 +497,7 @@ public class GameGUI : MonoBehaviour
 		float width=r.width;
 		float height=r.height;
 		Rect dialogsBgRect = new Rect(0,0,height, height);
+		GUI.DrawTexture(dialogsBgRect, SpeedOMeter);
 		// The needle is 0.06 of the dial wide and centred horizontally. Its top sits 0.38 of the
 		// dial height above the centre.
 		Rect NeedleRect=new Rect((0.5f*width)-(0.06f*height/2) ,(0.5f*height)-(0.38f*height),0.06f*height,0.4f*height);
@@ -506,6 +507,7 @@ public class GameGUI : MonoBehaviour
         // position.
         float angle = (currentSpeed*0.78f)-140; 
         GUIUtility.RotateAroundPivot(angle, NeedleRotationPivot);
+		GUI.DrawTexture(NeedleRect, SpeedMeterNeedle);
 		
 		Matrix4x4 mat = GUI.matrix;
         GUI.matrix = mat;
