@@ -4,8 +4,6 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Boo.Lang;
-using UnityScript.Lang;
 
 
 	/// <summary>
