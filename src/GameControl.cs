@@ -27,7 +27,7 @@ public class GameControl
 
 	// A traffic car drives this far before it changes lane, and is recycled once the player is this far past it.
 	public static float distanceToCover = 100;
-	public static int destroyAfterDistance = 50;
+	public static int destroyAfterDistance = 300;
 
 	//PlayerPrefs keys
 	public const string BEST_SCORE_KEY = "BestScore";
