@@ -83,7 +83,7 @@ namespace UnityEngine
 			c.gameObject = this;
 			// Serializable fields, such as a GUIStyle, are filled as the inspector fills them.
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
-				if (f.GetValue(c) == null && f.FieldType.IsSerializable && !typeof(Object).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+				if (f.GetValue(c) == null && f.FieldType.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
 					f.SetValue(c, Activator.CreateInstance(f.FieldType));
 			components.Add(c);
 			return c;
