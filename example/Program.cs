@@ -18,8 +18,10 @@ public static class UnityPlayer
 	{
 		PlayerPrefs.FilePath = "playerprefs.txt";
 		Open(Console.Out);
+		bool quit = false;
+		Engine.Host += message => quit |= message == "quit";
 		string line;
-		while ((line = Console.ReadLine()) != null) Execute(line);
+		while (!quit && (line = Console.ReadLine()) != null) Execute(line);
 	}
 
 	// Starts in the menu on a 1280x720 screen; what the game tells the host is written to the output.
