@@ -45,11 +45,11 @@ namespace UnityEngine
 			LeanTween.tweens.Clear();
 			Application.loadedLevelName = level;
 			Application.loadedLevel = Array.IndexOf(Levels, level);
+			Host("level loaded: " + level);
 			building = true;
 			Build(level);
 			building = false;
 			foreach (GameObject g in objects.ToList()) if (g.activeInHierarchy && !g.awake) Wake(g);
-			Host("level loaded: " + level);
 		}
 
 		public static void Frame()
