@@ -187,6 +187,8 @@ public class RaceTests : Play
 		}
 		Assert.True(fifty);
 		Assert.True(traffic.ThisCar.transform.position.y > GameControl.CarPosY + 1);
+		Assert.Equal(traffic.ThisCar.transform, traffic.leftPos1.transform.parent);
+		Assert.Equal(traffic.transform, traffic.ThisCar.transform.parent);
 		Assert.DoesNotContain(Engine.Objects, g => g.name == "Explosion(Clone)");
 		Beside(traffic, 10, 0);
 		Run("frames 1");
