@@ -13,7 +13,7 @@ namespace UnityEngine
 		public static string[] Levels = new string[0];
 		public static Action<string> Build = name => { };
 		public static Action<string> Host = message => { };
-		public static float FrameTime = 1 / 60f;
+		const float FrameTime = 1 / 60f;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly HashSet<GameObject> destroyed = new HashSet<GameObject>();

@@ -47,7 +47,6 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Collider thisCollider;
 		public Collider otherCollider;
 	}
 
@@ -126,7 +125,7 @@ namespace UnityEngine
 		{
 			GameObject target = Owner(self);
 			if (!target.activeInHierarchy) return;
-			var collision = new Collision { gameObject = Owner(other), contacts = new[] { new ContactPoint { thisCollider = self, otherCollider = other } } };
+			var collision = new Collision { gameObject = Owner(other), contacts = new[] { new ContactPoint { otherCollider = other } } };
 			foreach (Component c in target.components.ToList()) Engine.Send(c, "OnCollisionEnter", collision);
 		}
 
