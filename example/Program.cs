@@ -55,7 +55,7 @@ public static class UnityPlayer
 				break;
 			case "screen":
 				foreach (Draw d in GUI.draws)
-					output.WriteLine(d.kind + " " + d.rect + (d.angle == 0 ? "" : " angle " + d.angle.ToString("0.#")) + (d.texture == null ? "" : " " + d.texture) + (string.IsNullOrEmpty(d.text) ? "" : " \"" + d.text + "\""));
+					output.WriteLine(d.kind + " " + d.rect + " angle " + d.angle.ToString("0.#") + (d.texture == null ? "" : " " + d.texture) + (string.IsNullOrEmpty(d.text) ? "" : " \"" + d.text + "\""));
 				foreach (Text t in Engine.Objects.Select(g => g.GetComponent<Text>()).Where(t => t != null))
 					output.WriteLine("text " + t.transform.parent.name + "/" + t.name + " \"" + t.text + "\"");
 				break;
