@@ -33,7 +33,7 @@ namespace UnityEngine
 		// Takes an object the host has built out of the scene, as a prefab is.
 		public static void Prefab(GameObject prefab)
 		{
-			foreach (GameObject g in prefab.Hierarchy()) { g.inScene = false; objects.Remove(g); }
+			Leave(prefab);
 		}
 
 		public static void Load(string level)
@@ -58,7 +58,7 @@ namespace UnityEngine
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Physics.Step();
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in Active<MonoBehaviour>())
 			{
 				if (!b.started && b.gameObject.activeInHierarchy) { b.started = true; Send(b, "Start"); }
 				if (b.gameObject.activeInHierarchy) Send(b, "Update");
@@ -68,12 +68,12 @@ namespace UnityEngine
 			foreach (Invoke i in invokes.ToList())
 				if (Running(i.owner) && i.next <= Time.time) { i.next += i.rate; Send(i.owner, i.method); }
 			LeanTween.Update();
-			foreach (MonoBehaviour b in Behaviours()) Send(b, "LateUpdate");
+			foreach (MonoBehaviour b in Active<MonoBehaviour>()) Send(b, "LateUpdate");
 			if (GUI.click != null) Gui();
 			GUI.draws.Clear();
 			Gui();
 			Input.EndFrame();
-			foreach (GameObject g in destroyed) foreach (GameObject d in g.Hierarchy()) { d.inScene = false; objects.Remove(d); }
+			foreach (GameObject g in destroyed) Leave(g);
 			destroyed.Clear();
 			if (pendingLevel != null)
 			{
@@ -85,7 +85,7 @@ namespace UnityEngine
 
 		static void Gui()
 		{
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in Active<MonoBehaviour>())
 			{
 				GUI.matrix = Matrix4x4.identity;
 				GUI.color = Color.white;
@@ -94,12 +94,18 @@ namespace UnityEngine
 			GUI.click = null;
 		}
 
-		static List<MonoBehaviour> Behaviours()
+		// The components of a type on the scene's active objects.
+		internal static List<T> Active<T>() where T : Component
 		{
-			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+			return Objects.SelectMany(g => g.components.OfType<T>()).ToList();
 		}
 
 		static bool Running(MonoBehaviour b) { return b.gameObject.inScene && b.gameObject.activeInHierarchy; }
+
+		static void Leave(GameObject root)
+		{
+			foreach (GameObject g in root.Hierarchy()) { g.inScene = false; objects.Remove(g); }
+		}
 
 		internal static void Enter(GameObject root)
 		{

@@ -75,16 +75,11 @@ namespace UnityEngine
 
 		static GameObject Owner(Collider c) { Rigidbody body = Body(c.transform); return body == null ? c.gameObject : body.gameObject; }
 
-		static List<T> Active<T>() where T : Component
-		{
-			return Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
-		}
-
 		// Moves each rigidbody by its wheels' torque and its velocity, then tells each contact that begins.
 		internal static void Step()
 		{
 			float dt = Time.deltaTime;
-			foreach (Rigidbody body in Active<Rigidbody>())
+			foreach (Rigidbody body in Engine.Active<Rigidbody>())
 			{
 				Vector3 forward = body.transform.forward;
 				float speed = Vector3.Dot(body.velocity, forward), push = 0, brake = 0;
@@ -99,7 +94,7 @@ namespace UnityEngine
 				if (body.constraints == RigidbodyConstraints.FreezePositionY) body.velocity.y = 0;
 				body.transform.position = body.transform.position + body.velocity * dt;
 			}
-			List<BoxCollider> boxes = Active<BoxCollider>();
+			List<BoxCollider> boxes = Engine.Active<BoxCollider>();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
@@ -135,7 +130,7 @@ namespace UnityEngine
 			hitInfo = new RaycastHit();
 			float best = float.MaxValue;
 			direction = direction * (1 / direction.magnitude);
-			foreach (BoxCollider box in Active<BoxCollider>())
+			foreach (BoxCollider box in Engine.Active<BoxCollider>())
 			{
 				float[] o = { origin.x, origin.y, origin.z }, d = { direction.x, direction.y, direction.z };
 				Vector3 bmin = box.min, bmax = box.max;
