@@ -42,10 +42,15 @@ public class MenuTests : Play
 	[Fact]
 	public void SoundToggleOffPausesAudioInTheMenuAndTheRace()
 	{
-		Run("frames 1", "click 1180 530", "frames 1");
+		File.WriteAllText(PlayerPrefs.FilePath, "Sound Status=True\n");
+		Run("frames 1", "click 1180 530", "click 200 380");
 		Assert.False(GameControl.GetInstance().VolumeOn);
 		Assert.True(AudioListener.pause);
-		Run("load Standard", "frames 2");
+		Assert.Contains("url opened:", Output.ToString());
+		Assert.DoesNotContain("sound played", Output.ToString());
+		Run("click 1180 530", "click 200 380");
+		Assert.Contains("sound played: btn_click", Output.ToString());
+		Run("click 1180 530", "load Standard", "frames 2");
 		Assert.True(AudioListener.pause);
 		Run("load Menu", "frames 2");
 		Assert.True(GameControl.GetInstance().VolumeOn);

@@ -82,7 +82,8 @@ namespace UnityEngine
 	{
 		public float pitch = 1;
 		public AudioClip clip;
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1) { Engine.Host("sound played: " + clip.name); }
+		// Silent while the listener is paused.
+		public void PlayOneShot(AudioClip clip, float volumeScale = 1) { if (!AudioListener.pause) Engine.Host("sound played: " + clip.name); }
 	}
 
 	public static class AudioListener
