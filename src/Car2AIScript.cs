@@ -139,9 +139,9 @@ public class Car2AIScript : MonoBehaviour
 
 		float elapsed = Time.time - LastNotedTime;
 		// Elapsed time is rounded to tenths, so a frame at 0.46 s counts as 0.5. The blink phase
-		// flips only on a frame whose rounded value is exactly 0.5, and the timer restarts there.
+		// flips on the first frame whose rounded value reaches 0.5, and the timer restarts there.
 		elapsed = Mathf.Round(elapsed*10)/10;
-		if(elapsed == 0.5f)
+		if(elapsed >= 0.5f)
 		{
 			LastNotedTime = Time.time;
 			if(Indicators)
@@ -182,8 +182,8 @@ public class Car2AIScript : MonoBehaviour
 			animation.Play("TyresRotation");
 
 			
-			// Distance is measured along z from the z noted in Start.
-			distanceCovered = mTransform.position.z - startPoint;
+			// Distance is measured along z, either way, from the z noted at placement.
+			distanceCovered = Mathf.Abs(mTransform.position.z - startPoint);
 
 
 			// The lane change starts once the car has covered distanceToCover and keeps running
@@ -229,9 +229,10 @@ public class Car2AIScript : MonoBehaviour
 
 	public virtual void setPosition(CarDirection direction, CarPosition position)
 	{
-		// Recycled cars are reactivated here and their turn and blink state cleared.
+		// Recycled cars are reactivated here and their start point, turn and blink state reset.
 		if (!gameObject.activeSelf)
 		    gameObject.SetActive (true);
+		startPoint = mTransform.position.z;
 		turned = false;
 		SpeedAdded = false;		
 		LastNotedTime = Time.time;
@@ -258,8 +259,8 @@ public class Car2AIScript : MonoBehaviour
 		int percentageCovered = (int) Mathf.Abs(currentDistance * 100 / TotalDistanceRight);
 		Quaternion rotation;
 		// The yaw applied here is the value computed on the previous call. The first call uses the
-		// initial 0.5.
-		float tempRotationValue = rotationValue;
+		// initial 0.5. Survival cars drive backward, so there the yaw is turned the other way.
+		float tempRotationValue = Application.loadedLevelName =="Survival" ? -rotationValue : rotationValue;
 		rotation = mTransform.rotation;
 		Vector3 euler = rotation.eulerAngles;
 		euler.y = tempRotationValue;
@@ -290,8 +291,8 @@ public class Car2AIScript : MonoBehaviour
 			currentDistance = Mathf.Abs(TrackLeftPos - currentPos);
 		int percentageCovered = (int) Mathf.Abs(currentDistance * 100 / TotalDistanceLeft);
 		Quaternion rotation;
-		// This is the mirror of NavigateToRight: a negative yaw steers left.
-		float tempRotationValue = -rotationValue;
+		// This is the mirror of NavigateToRight: a negative yaw steers left, a positive one in Survival.
+		float tempRotationValue = Application.loadedLevelName =="Survival" ? rotationValue : -rotationValue;
 		rotation = mTransform.rotation;
 		Vector3 euler = rotation.eulerAngles;
 		euler.y = tempRotationValue;

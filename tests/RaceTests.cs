@@ -63,13 +63,17 @@ public class RaceTests : Play
 	[Fact]
 	public void LaneChangeBlinksTheTurningSideAndEndsAtTheTargetLane()
 	{
-		Run("load Standard");
-		Car2AIScript traffic = FirstTraffic();
-		foreach (var (direction, lane, blinking, dark) in new[] { (CarDirection.Right, GameControl.TruckPosRight, "IndicatorRight", "IndicatorLeft"), (CarDirection.Left, GameControl.TruckPosLeft, "IndicatorLeft", "IndicatorRight") })
+		foreach (var (level, way, direction, lane, blinking, dark) in new[] { ("Standard", 1, CarDirection.Right, GameControl.TruckPosRight, "IndicatorRight", "IndicatorLeft"), ("Survival", -1, CarDirection.Left, GameControl.TruckPosLeft, "IndicatorLeft", "IndicatorRight") })
 		{
+			Run("load " + level);
+			Car2AIScript traffic = FirstTraffic();
 			float z = Car.transform.position.z + 1000;
 			traffic.transform.position = new Vector3(GameControl.TruckPosCenter, GameControl.CarPosY, z);
 			traffic.setPosition(direction, CarPosition.Center);
+			// A placed car drives straight until it has covered distanceToCover, whichever way it drives.
+			Run("frames 30");
+			Assert.Equal(0, traffic.transform.eulerAngles.y, 3);
+			traffic.transform.position = new Vector3(GameControl.TruckPosCenter, GameControl.CarPosY, z + way * GameControl.distanceToCover);
 			bool blinked = false;
 			for (int i = 0; i < 40; i++)
 			{
@@ -79,7 +83,7 @@ public class RaceTests : Play
 			}
 			Assert.True(blinked);
 			Assert.NotEqual(0, traffic.transform.eulerAngles.y);
-			traffic.transform.position = new Vector3(lane, GameControl.CarPosY, z);
+			traffic.transform.position = new Vector3(lane, GameControl.CarPosY, traffic.transform.position.z);
 			Run("frames 30");
 			Assert.Equal(0, traffic.transform.eulerAngles.y, 3);
 			Assert.Equal(lane, traffic.transform.position.x, 1);
