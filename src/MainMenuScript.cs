@@ -112,7 +112,7 @@ using UnityEngine.UI;
 			w = Screen.width;
 			h = Screen.height;
 			sound = true;
-			PlayerPrefs.GetInt("HideBanner1", 0);
+			PlayerPrefs.SetInt("HideBanner1", 0);
 			AboutTex = Resources.Load("aboutus") as Texture;
 			TitleTex = Resources.Load("Title") as Texture;
 			LoadingTex = Resources.Load("LoadingBg") as Texture;
@@ -204,7 +204,7 @@ using UnityEngine.UI;
 				// width, each 18% by 15% of the screen.
 				if (GUI.Button(new Rect(Screen.width * 0.04f, Screen.height * 0.2f, Screen.width * 0.18f, Screen.height * 0.15f), string.Empty, PlayBtnStyle))
 				{
-					PlayerPrefs.GetInt("HideBanner1", 1);
+					PlayerPrefs.SetInt("HideBanner1", 1);
 					// Set before LoadLevel so that, if the load is not immediate, the next OnGUI
 					// pass shows the loading screen.
 					isLoading = true;
