@@ -189,7 +189,7 @@ public class GameGUI : MonoBehaviour
 	{
 		if(!GameControl.GetInstance().VolumeOn)
 			AudioListener.pause=true;
-		else
+		else if(!GameControl.GetInstance().isCrashed)
 			AudioListener.pause=false;
 		
 		// This runs on every frame while crashed, but the CrashTimeNoted guard inside sets the
@@ -272,7 +272,7 @@ public class GameGUI : MonoBehaviour
 		PlayerPrefs.SetInt("gameover_ads", 1);
 		if(!GameControl.GetInstance().VolumeOn)
 			AudioListener.pause=true;
-		else
+		else if(!GameControl.GetInstance().isCrashed)
 			AudioListener.pause=false;
 		
 		// StartAnimation keeps the tweens from restarting on every OnGUI call, which can happen

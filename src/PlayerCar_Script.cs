@@ -236,8 +236,8 @@ public class PlayerCar_Script : MonoBehaviour
         Sensors();//updates the sensors of the device
 
 
-        // While crashed, drive torque is zeroed and heavy rear braking is applied. This happens
-        // before the torque code below, which still runs on the same frame.
+        // While crashed, drive torque is zeroed and heavy rear braking is applied. The torque code
+        // below then leaves the wheels undriven.
         if (GameControl.GetInstance().isCrashed)//give the input for no torque and applying the brake
         {
             FrontRightWheel.motorTorque = 0;
@@ -341,7 +341,7 @@ public class PlayerCar_Script : MonoBehaviour
 
         // When speed exactly equals topSpeed, neither branch runs and the torque from the previous
         // frame is kept.
-        if (CurrentSpeed < topSpeed)// upadting the speed and the engine torque according to the GUI
+        if (CurrentSpeed < topSpeed && !GameControl.GetInstance().isCrashed)// upadting the speed and the engine torque according to the GUI
         {
             FrontRightWheel.motorTorque = (EngineTorque / GearRatio[CurrentGear]) * input;
             FrontLeftWheel.motorTorque = (EngineTorque / GearRatio[CurrentGear]) * input;	
@@ -460,7 +460,8 @@ public class PlayerCar_Script : MonoBehaviour
             // set before.
             if (contact.otherCollider.name.Equals("Collider1") || contact.otherCollider.name.Equals("Collider2"))
             {//if the other collider colliding with the currrent collider is Collider1 or Collider 2
-                crashBike();//calls the crashbike function which has the crash sound
+                if (!GameControl.GetInstance().isCrashed)
+                    crashBike();//calls the crashbike function which has the crash sound
                 GameControl.GetInstance().isCrashed = true;
             }
             else if (contact.otherCollider.name.Equals("SideCollider2"))
