@@ -173,6 +173,7 @@ public class RaceTests : Play
 	{
 		Run("load Standard");
 		Car2AIScript traffic = FirstTraffic();
+		traffic.carDirection = CarDirection.Normal;
 		int score = GameControl.score;
 		Beside(traffic, 5, 0);
 		Run("frames 1");
