@@ -260,10 +260,10 @@ public class Car2AIScript : MonoBehaviour
 		Quaternion rotation;
 		// The yaw applied here is the value computed on the previous call. The first call uses the
 		// initial 0.5. Survival cars drive backward, so there the yaw is turned the other way.
-		float tempRotationValue = Application.loadedLevelName =="Survival" ? -rotationValue : rotationValue;
+		float appliedRotationValue = Application.loadedLevelName =="Survival" ? -rotationValue : rotationValue;
 		rotation = mTransform.rotation;
 		Vector3 euler = rotation.eulerAngles;
-		euler.y = tempRotationValue;
+		euler.y = appliedRotationValue;
 		rotation.eulerAngles = euler;
 		mTransform.rotation = rotation;
 		// At 1 percent or less remaining, the lane change ends. After that, Update only
@@ -292,10 +292,10 @@ public class Car2AIScript : MonoBehaviour
 		int percentageCovered = (int) Mathf.Abs(currentDistance * 100 / TotalDistanceLeft);
 		Quaternion rotation;
 		// This is the mirror of NavigateToRight: a negative yaw steers left, a positive one in Survival.
-		float tempRotationValue = Application.loadedLevelName =="Survival" ? rotationValue : -rotationValue;
+		float appliedRotationValue = Application.loadedLevelName =="Survival" ? rotationValue : -rotationValue;
 		rotation = mTransform.rotation;
 		Vector3 euler = rotation.eulerAngles;
-		euler.y = tempRotationValue;
+		euler.y = appliedRotationValue;
 		rotation.eulerAngles = euler;
 		mTransform.rotation = rotation;
 		if(percentageCovered > 1)

@@ -195,7 +195,7 @@ public class GameGUI : MonoBehaviour
 		// This runs on every frame while crashed, but the CrashTimeNoted guard inside sets the
 		// game-over state only once.
 		if(GameControl.GetInstance().isCrashed)
-			StartCoroutine(BikeCrashed());
+			StartCoroutine(CarCrashed());
 		
 		currentSpeed=(int)target.GetComponent<Rigidbody>().velocity.magnitude;
 		foreach(Touch t in Input.touches) 
@@ -204,8 +204,8 @@ public class GameGUI : MonoBehaviour
 			{
 				// Touch y counts up from the bottom and GUI y counts down from the top, so y is
 				// flipped before the hit test.
-				Vector2 temp = new Vector2(t.position.x,Screen.height-t.position.y);
-				if(BoostBtnRect.Contains(temp))
+				Vector2 touchPos = new Vector2(t.position.x,Screen.height-t.position.y);
+				if(BoostBtnRect.Contains(touchPos))
 				{
 					GameControl.isBoosted=true;
 				}
@@ -232,7 +232,7 @@ public class GameGUI : MonoBehaviour
 		
 	}
 	
-	public IEnumerator BikeCrashed()
+	public IEnumerator CarCrashed()
 	{
 		// The coroutine can start many times, so only the first call records the crash time and
 		// triggers the dialog animation.
@@ -452,8 +452,8 @@ public class GameGUI : MonoBehaviour
 	{
 		// The run's coins are added to the stored total. A missing key reads as 0, so the first
 		// save stores only this run's coins.
-		int temp=GameControl.coins+PlayerPrefs.GetInt(GameControl.COINS_KEY);
-		PlayerPrefs.SetInt(GameControl.COINS_KEY,temp);
+		int totalCoins=GameControl.coins+PlayerPrefs.GetInt(GameControl.COINS_KEY);
+		PlayerPrefs.SetInt(GameControl.COINS_KEY,totalCoins);
 		PlayerPrefs.Save();
 	}
 

@@ -73,7 +73,7 @@ using UnityEngine.UI;
 
 		private LTRect ExitBtnRect;
 
-		private bool khtm;
+		private bool showMainMenu;
 
 		private Texture SoundOn;
 
@@ -105,7 +105,7 @@ using UnityEngine.UI;
 
 		public virtual void Start()
 		{
-			khtm = true;
+			showMainMenu = true;
 			Credit_bool = false;
 			help_bool = false;
 			More_bool = false;
@@ -170,7 +170,7 @@ using UnityEngine.UI;
 		public virtual void OnGUI()
 		{
 			// Drawn before MapMenu so the menu's toggle still paints on top of the loading image;
-			// ShowLoading also clears khtm, hiding the main buttons.
+			// ShowLoading also clears showMainMenu, hiding the main buttons.
 			if (isLoading)
 			{
 				ShowLoading();
@@ -194,10 +194,10 @@ using UnityEngine.UI;
 				GameControl.GetInstance().VolumeOn = false;
 			}
 			// Forces full opacity in case an earlier GUI call left GUI.color translucent.
-			Color cc = GUI.color;
-			cc.a = 1f;
-			GUI.color = cc;
-			if (khtm)
+			Color guiColor = GUI.color;
+			guiColor.a = 1f;
+			GUI.color = guiColor;
+			if (showMainMenu)
 			{
 				GUI.DrawTexture(TileRect.rect, TitleTex);
 				// Buttons are staggered rightwards down the screen: x is 4%, 9% then 14% of the
@@ -228,13 +228,13 @@ using UnityEngine.UI;
 			if (Credit_bool && GUI.Button(new Rect((float)0, (float)0, (float)w, (float)h), string.Empty, Credit_Background))
 			{
 				Credit_bool = false;
-				khtm = true;
+				showMainMenu = true;
 			}
 		}
 
 		public virtual void ShowLoading()
 		{
-			khtm = false;
+			showMainMenu = false;
 			GUI.DrawTexture(new Rect((float)0, (float)0, (float)w, (float)h), LoadingTex);
 			MainGUI.fontSize = GameControl.GetFontSize(10);
 			MainGUI.normal.textColor = Color.white;

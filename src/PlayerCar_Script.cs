@@ -77,7 +77,7 @@ public class PlayerCar_Script : MonoBehaviour
     private float coinsYPos = 0.2726088f;//set the y co-ordinate position for all the coins which to be rendered
 
     private float bridgePos;//store the position for the bridge on the highway under which the car will pass
-    private Transform NitoBoostTm;//get the model for the NOS/Nito booster
+    private Transform NitroBoostTm;//get the model for the NOS/Nitro booster
     private Transform NosBoostTm;//get the childobject of playercar having NOS boost effect
     private float NosCollectionTime;//store the time for the effect of NOS/Nito booster on the playercar
     private bool NosTimeNoted;//store the condition for wether NOS collection has been made or not
@@ -195,7 +195,7 @@ public class PlayerCar_Script : MonoBehaviour
         }
 
         CoinsPyramid = GameObject.Find("CoinPyramid").transform;
-        NitoBoostTm = GameObject.Find("Nitro").transform;
+        NitroBoostTm = GameObject.Find("Nitro").transform;
     }
 
 
@@ -461,7 +461,7 @@ public class PlayerCar_Script : MonoBehaviour
             if (contact.otherCollider.name.Equals("Collider1") || contact.otherCollider.name.Equals("Collider2"))
             {//if the other collider colliding with the currrent collider is Collider1 or Collider 2
                 if (!GameControl.GetInstance().isCrashed)
-                    crashBike();//calls the crashbike function which has the crash sound
+                    crashCar();//calls the crashCar function which has the crash sound
                 GameControl.GetInstance().isCrashed = true;
             }
             else if (contact.otherCollider.name.Equals("SideCollider2"))
@@ -476,7 +476,7 @@ public class PlayerCar_Script : MonoBehaviour
 
 
 
-    public void crashBike()//function for the crash sound
+    public void crashCar()//function for the crash sound
     {
 
         audio.clip = au_crashSound;//store the crash sound in the audio clip variable
@@ -653,9 +653,9 @@ public class PlayerCar_Script : MonoBehaviour
             // copied from. The other two branches use the same offset, so all sections must share
             // this length.
             float z = HighwayTrack3.transform.position.z + 2556;
-            Vector3 zzz = HighwayTrack3.transform.position;
-            zzz.z = z;
-            HighwayTrack3.transform.position = zzz;
+            Vector3 trackPosition = HighwayTrack3.transform.position;
+            trackPosition.z = z;
+            HighwayTrack3.transform.position = trackPosition;
         }
         else if (!Track2Placed && currentRacePosition >= (trackPos2 + 100) && currentRacePosition <= (trackPos2 + 150))//check for track 2
         {
@@ -664,9 +664,9 @@ public class PlayerCar_Script : MonoBehaviour
             Track3Placed = false;
             HighwayTrack1.transform.position = HighwayTrack2.transform.position;//updating the positions for the track1 which will be set for track 2's position
             float z = HighwayTrack1.transform.position.z + 2556;
-            Vector3 zzz = HighwayTrack1.transform.position;
-            zzz.z = z;
-            HighwayTrack1.transform.position = zzz;
+            Vector3 trackPosition = HighwayTrack1.transform.position;
+            trackPosition.z = z;
+            HighwayTrack1.transform.position = trackPosition;
         }
         else if (!Track3Placed && currentRacePosition >= (trackPos3 + 100) && currentRacePosition <= (trackPos3 + 150))//check for track 3
         {
@@ -676,9 +676,9 @@ public class PlayerCar_Script : MonoBehaviour
             HighwayTrack2.transform.position = HighwayTrack3.transform.position;//updating the positions for the truck3 which will be set for track 1's position
 
             float z = HighwayTrack2.transform.position.z + 2556;
-            Vector3 zzz = HighwayTrack2.transform.position;
-            zzz.z = z;
-            HighwayTrack2.transform.position = zzz;
+            Vector3 trackPosition = HighwayTrack2.transform.position;
+            trackPosition.z = z;
+            HighwayTrack2.transform.position = trackPosition;
         }
     }
     //placing the coins in the following functions for multiple number of times
@@ -716,14 +716,14 @@ public class PlayerCar_Script : MonoBehaviour
         switch (NOSTrack)
         {
             case 1:
-                NitoBoostTm.position = new Vector3(-42.75893f, coinsYPos, Position.z + distanceNOS);
+                NitroBoostTm.position = new Vector3(-42.75893f, coinsYPos, Position.z + distanceNOS);
                 break;
 
             case 2:
-                NitoBoostTm.position = new Vector3(-57.45959f, coinsYPos, Position.z + distanceNOS);
+                NitroBoostTm.position = new Vector3(-57.45959f, coinsYPos, Position.z + distanceNOS);
                 break;
             case 3:
-                NitoBoostTm.position = new Vector3(-72.72135f, coinsYPos, Position.z + distanceNOS);
+                NitroBoostTm.position = new Vector3(-72.72135f, coinsYPos, Position.z + distanceNOS);
                 break;
         }
         // Resets the nitro pickup so the moved booster can be collected again.
