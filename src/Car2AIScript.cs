@@ -354,23 +354,23 @@ public class Car2AIScript : MonoBehaviour
 			// explodes.
 			if(GameControl.GetInstance().CountForBlast % 2 ==0)
 			{
-				L1 = (GameObject)Instantiate(explosivePrefab, new Vector3(leftPos1.transform.position.x, leftPos1.transform.position.y, leftPos1.transform.position.z), Quaternion.identity);
-				L2 = (GameObject)Instantiate(explosivePrefab, new Vector3(leftPos2.transform.position.x, leftPos2.transform.position.y, leftPos2.transform.position.z), Quaternion.identity);	
-				L3 = (GameObject)Instantiate(explosivePrefab, new Vector3(leftPos3.transform.position.x, leftPos3.transform.position.y, leftPos3.transform.position.z), Quaternion.identity);	
+				L1 = (GameObject)Instantiate(explosivePrefab, leftPos1.transform.position, Quaternion.identity);
+				L2 = (GameObject)Instantiate(explosivePrefab, leftPos2.transform.position, Quaternion.identity);	
+				L3 = (GameObject)Instantiate(explosivePrefab, leftPos3.transform.position, Quaternion.identity);	
 				
-				R1 = (GameObject)Instantiate(explosivePrefab, new Vector3(rightPos1.transform.position.x, rightPos1.transform.position.y, rightPos1.transform.position.z), Quaternion.identity);
-				R2 = (GameObject)Instantiate(explosivePrefab, new Vector3(rightPos2.transform.position.x, rightPos2.transform.position.y, rightPos2.transform.position.z), Quaternion.identity);	
-				R3 = (GameObject)Instantiate(explosivePrefab, new Vector3(rightPos3.transform.position.x, rightPos3.transform.position.y, rightPos3.transform.position.z), Quaternion.identity);	
+				R1 = (GameObject)Instantiate(explosivePrefab, rightPos1.transform.position, Quaternion.identity);
+				R2 = (GameObject)Instantiate(explosivePrefab, rightPos2.transform.position, Quaternion.identity);	
+				R3 = (GameObject)Instantiate(explosivePrefab, rightPos3.transform.position, Quaternion.identity);	
 					
-				E1 = (GameObject)Instantiate(explosivePrefab, new Vector3(enginePos1.transform.position.x, enginePos1.transform.position.y, enginePos1.transform.position.z), Quaternion.identity);
-				E2 = (GameObject)Instantiate(explosivePrefab, new Vector3(enginePos2.transform.position.x, enginePos2.transform.position.y, enginePos2.transform.position.z), Quaternion.identity);	
-				E3 = (GameObject)Instantiate(explosivePrefab, new Vector3(enginePos3.transform.position.x, enginePos3.transform.position.y, enginePos3.transform.position.z), Quaternion.identity);	
+				E1 = (GameObject)Instantiate(explosivePrefab, enginePos1.transform.position, Quaternion.identity);
+				E2 = (GameObject)Instantiate(explosivePrefab, enginePos2.transform.position, Quaternion.identity);	
+				E3 = (GameObject)Instantiate(explosivePrefab, enginePos3.transform.position, Quaternion.identity);	
 					
-				T1 = (GameObject)Instantiate(explosivePrefab, new Vector3(trunkPos1.transform.position.x, trunkPos1.transform.position.y, trunkPos1.transform.position.z), Quaternion.identity);
-				T2 = (GameObject)Instantiate(explosivePrefab, new Vector3(trunkPos2.transform.position.x, trunkPos2.transform.position.y, trunkPos2.transform.position.z), Quaternion.identity);	
-				T3 = (GameObject)Instantiate(explosivePrefab, new Vector3(trunkPos3.transform.position.x, trunkPos3.transform.position.y, trunkPos3.transform.position.z), Quaternion.identity);	
+				T1 = (GameObject)Instantiate(explosivePrefab, trunkPos1.transform.position, Quaternion.identity);
+				T2 = (GameObject)Instantiate(explosivePrefab, trunkPos2.transform.position, Quaternion.identity);	
+				T3 = (GameObject)Instantiate(explosivePrefab, trunkPos3.transform.position, Quaternion.identity);	
 					
-				V1 = (GameObject)Instantiate(ExplosionSound, new Vector3(enginePos1.transform.position.x, enginePos1.transform.position.y, enginePos1.transform.position.z), Quaternion.identity);
+				V1 = (GameObject)Instantiate(ExplosionSound, enginePos1.transform.position, Quaternion.identity);
 					
 				// Parenting the explosives to this car makes them travel with it while it rises.
 				L1.transform.parent = transform;

@@ -176,8 +176,6 @@ public class GameGUI : MonoBehaviour
 		DialogsBgRect = new LTRect(0,0,w,h);
 		// This starts at x = w, just off the right edge, and slides in when paused.
 		PauseDlgRect = new LTRect(w,0,0.98f*h,h);
-		int GOWidth=(int)DialogsBgRect.rect.width;
-		int GOHeight=(int)DialogsBgRect.rect.height;
 		// This starts one screen height above the view and drops to y = 0 on game over.
 		GOBigFrameRect = new LTRect(0.1f*h, -h, 0.99f*h,h);
 		GOSmallFrameRect = new LTRect(w, 0.2f*h, 0.67f*h, 0.6f*h);
@@ -509,8 +507,6 @@ public class GameGUI : MonoBehaviour
         GUIUtility.RotateAroundPivot(angle, NeedleRotationPivot);
 		GUI.DrawTexture(NeedleRect, SpeedMeterNeedle);
 		
-		Matrix4x4 mat = GUI.matrix;
-        GUI.matrix = mat;
 		GUI.EndGroup();
 	}
     

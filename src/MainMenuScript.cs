@@ -148,7 +148,7 @@ using UnityEngine.UI;
 			// orientation change is not picked up. Height scales by width to keep the button
 			// square-ish, e.g. 1280 wide gives 76.8 by 64.
 			SoundBtnRect = new LTRect(0.9f * w, 0.7f * h, 0.06f * w, 0.05f * w);
-			TileRect = new LTRect((float)(0 * w), (float)(0 * h), 0.4f * w, (float)(1 * h));
+			TileRect = new LTRect(0, 0, 0.4f * w, h);
 		}
 
 		/// <summary>
@@ -225,7 +225,7 @@ using UnityEngine.UI;
 			}
 			// The credits overlay is a full-screen button; any tap closes it and restores the main
 			// buttons.
-			if (Credit_bool && GUI.Button(new Rect((float)0, (float)0, (float)w, (float)h), string.Empty, Credit_Background))
+			if (Credit_bool && GUI.Button(new Rect(0, 0, w, h), string.Empty, Credit_Background))
 			{
 				Credit_bool = false;
 				showMainMenu = true;
@@ -235,7 +235,7 @@ using UnityEngine.UI;
 		public virtual void ShowLoading()
 		{
 			showMainMenu = false;
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)w, (float)h), LoadingTex);
+			GUI.DrawTexture(new Rect(0, 0, w, h), LoadingTex);
 			MainGUI.fontSize = GameControl.GetFontSize(10);
 			MainGUI.normal.textColor = Color.white;
 			MainGUI.alignment = TextAnchor.MiddleCenter;

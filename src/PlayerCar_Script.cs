@@ -362,7 +362,7 @@ public class PlayerCar_Script : MonoBehaviour
         disForCars = (int)(transform.position.z - startPosition);// to distance betweeen the starting point and the point of the playercar while it moves
         float checkDistance;
         checkDistance = 250;
-        float divSpeed = (float)5 / 24; //the ratio goes to the Z Values. 
+        float divSpeed = 5f / 24; //the ratio goes to the Z Values. 
         // Worked example for the first car-placement check: at CurrentSpeed 80 the term (240 -
         // (320 - 80)) is 0, so checkDistance stays 250. At 200 it is 120 * 5/24 = 25, giving 225.
         // At 320 it is 240 * 5/24 = 50, giving 200. A faster car therefore triggers placement
@@ -424,7 +424,6 @@ public class PlayerCar_Script : MonoBehaviour
             GameControl.GetInstance().AddScore(21);//set the score
 			NosBoostTm.active = true;
         }
-        float timeDiference;
         // The boost lasts 2 seconds from the first frame on which NosCollected is seen. After that
         // the flags are cleared so that the next pickup starts a new timer.
         if (GameControl.NosCollected)// if NOS is collected test set the boost time
@@ -434,10 +433,6 @@ public class PlayerCar_Script : MonoBehaviour
                 NosCollectionTime = Time.time;
                 NosTimeNoted = true;
             }
-            timeDiference = Time.time - NosCollectionTime;
-            // The rounded value is not used in the check below, which compares the raw elapsed
-            // time.
-            timeDiference = Mathf.Round(timeDiference * 10) / 10;
             if ((Time.time - NosCollectionTime) < 2f) 
             {
                 GameControl.isBoosted = true;
@@ -652,9 +647,8 @@ public class PlayerCar_Script : MonoBehaviour
             // 2556 is the z offset used to put the recycled section directly after the one it is
             // copied from. The other two branches use the same offset, so all sections must share
             // this length.
-            float z = HighwayTrack3.transform.position.z + 2556;
             Vector3 trackPosition = HighwayTrack3.transform.position;
-            trackPosition.z = z;
+            trackPosition.z += 2556;
             HighwayTrack3.transform.position = trackPosition;
         }
         else if (!Track2Placed && currentRacePosition >= (trackPos2 + 100) && currentRacePosition <= (trackPos2 + 150))//check for track 2
@@ -663,9 +657,8 @@ public class PlayerCar_Script : MonoBehaviour
             Track2Placed = true;
             Track3Placed = false;
             HighwayTrack1.transform.position = HighwayTrack2.transform.position;//updating the positions for the track1 which will be set for track 2's position
-            float z = HighwayTrack1.transform.position.z + 2556;
             Vector3 trackPosition = HighwayTrack1.transform.position;
-            trackPosition.z = z;
+            trackPosition.z += 2556;
             HighwayTrack1.transform.position = trackPosition;
         }
         else if (!Track3Placed && currentRacePosition >= (trackPos3 + 100) && currentRacePosition <= (trackPos3 + 150))//check for track 3
@@ -675,9 +668,8 @@ public class PlayerCar_Script : MonoBehaviour
             Track3Placed = true;
             HighwayTrack2.transform.position = HighwayTrack3.transform.position;//updating the positions for the truck3 which will be set for track 1's position
 
-            float z = HighwayTrack2.transform.position.z + 2556;
             Vector3 trackPosition = HighwayTrack2.transform.position;
-            trackPosition.z = z;
+            trackPosition.z += 2556;
             HighwayTrack2.transform.position = trackPosition;
         }
     }
@@ -737,11 +729,9 @@ public class PlayerCar_Script : MonoBehaviour
         // With no horizontal input, the steer angles are reset to zero.
         if (Input.GetAxis("Horizontal") < 0 || Input.GetAxis("Horizontal") > 0 || Input.acceleration.x < 0 || Input.acceleration.x > 0)
         {
-            // Tilt takes priority over keys when reading the axis. Both displacements are still
-            // applied below, each with its own scale: tilt times 150 and keys times 50, per
-            // second. The car is moved by setting its transform x directly, not by steering the
-            // wheels.
-            float controlMode = Input.acceleration.x != 0 ? Input.acceleration.x : Input.GetAxis("Horizontal");//axis x for the input from the user
+            // Tilt and keys both move the car, each with its own scale: tilt times 150 and keys
+            // times 50, per second. The car is moved by setting its transform x directly, not by
+            // steering the wheels.
             float MovementPower = transform.position.x + Input.acceleration.x * Time.deltaTime * 150;
             Vector3 moveCar = transform.position;
             moveCar.x = MovementPower;
