@@ -63,12 +63,12 @@ public class PlayerCar_Script : MonoBehaviour
     private int GapBetweenCars = 100;//store the gap for different cars to be rendered under all conditions
     private float IncreaseInGap;//increase in gap for the instances of cars to be rendered more at the time of higher speed of the playercar
 
-    private float TruckPosRight = -43.2185f;//store the position for the right dover of the car's racetrack
-    private float TruckPosLeft = -72.46499f;// store the position for the left dover of the car's racetrack
-    private float TruckPosCenter = -58.78091f;// store the position for the center dover of the car's racetrack
-    private float CarPosRight = -72.94198f;//store the position for the right lane of the highway whereon the traffic cars will be rendered 
-    private float CarPosLeft = -32.33994f; //store the position for the left lane of the highway whereon the traffic cars will be rendered 
-    private float CarPosCenter = -58.72127f;//store the position for the center lane of the highway whereon the traffic cars will be rendered 
+    private float TruckPosRight = GameControl.TruckPosRight;//store the position for the right dover of the car's racetrack
+    private float TruckPosLeft = GameControl.TruckPosLeft;// store the position for the left dover of the car's racetrack
+    private float TruckPosCenter = GameControl.TruckPosCenter;// store the position for the center dover of the car's racetrack
+    private float CarPosRight = GameControl.CarPosRight;//store the position for the right lane of the highway whereon the traffic cars will be rendered 
+    private float CarPosLeft = GameControl.CarPosLeft; //store the position for the left lane of the highway whereon the traffic cars will be rendered 
+    private float CarPosCenter = GameControl.CarPosCenter;//store the position for the center lane of the highway whereon the traffic cars will be rendered 
     private float TruckPosY;//store the value for the y-Coordinates of the instances of truck models to be rendered
     private float CarPosY;//store the value for the y-Coordinates of the instances of cars models to be rendered
 
