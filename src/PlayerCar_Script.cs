@@ -79,7 +79,7 @@ public class PlayerCar_Script : MonoBehaviour
     private float bridgePos;//store the position for the bridge on the highway under which the car will pass
     private Transform NitroBoostTm;//get the model for the NOS/Nitro booster
     private Transform NosBoostTm;//get the childobject of playercar having NOS boost effect
-    private float NosCollectionTime;//store the time for the effect of NOS/Nito booster on the playercar
+    private float NosCollectionTime;//store the time for the effect of NOS/Nitro booster on the playercar
     private bool NosTimeNoted;//store the condition for wether NOS collection has been made or not
     private bool Gased;//store the condition wether the gas pedal of the GUI has been pressed or not
     private bool AddBooll = true;//store the condition wether its possible for the player to be crashed or not and whether add score for the player or not
